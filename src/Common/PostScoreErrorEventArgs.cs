@@ -1,0 +1,9 @@
+using System;
+
+namespace Boomerang.Common
+{
+    public class PostScoreErrorEventArgs : EventArgs
+    {
+        public string Error;
+    }
+}

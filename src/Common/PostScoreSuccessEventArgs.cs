@@ -1,0 +1,9 @@
+using System;
+
+namespace Boomerang.Common
+{
+    public class PostScoreSuccessEventArgs : EventArgs
+    {
+        public string Error;
+    }
+}

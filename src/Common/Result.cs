@@ -1,0 +1,7 @@
+namespace Boomerang.Common
+{
+    public class Result
+    {
+        public string resultcode;
+    }
+}

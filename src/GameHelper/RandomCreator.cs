@@ -1,0 +1,10 @@
+namespace GameHelper
+{
+    public class RandomCreator
+    {
+        /// <summary>
+        /// One Random shared by the whole program.
+        /// </summary>
+        public static System.Random randomInstance = new System.Random();
+    }
+}
