@@ -52,6 +52,7 @@ namespace Boomerang
             PostingCanvas.Visibility = Visibility.Collapsed;
             Result.Visibility = Visibility.Collapsed;
             Visibility = Visibility.Collapsed;
+            ButtonClose_Click(sender, e);
         }
         private void error(object sender, PostScoreErrorEventArgs e)
         {

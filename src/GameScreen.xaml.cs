@@ -104,16 +104,14 @@ namespace Boomerang
         public static GameHelper.KeyHandler keyHandler;
 
         /// <summary>
-        /// Call this after construction with the element that receives key input; it also calls
-        /// InitializeGame, so footholds, the heroine and the start animation are built a second
-        /// time when Start frame 0 runs.
+        /// Call this after construction with the element that receives key input; the stage itself
+        /// is built by InitializeGame at frame 0 of Start.
         /// </summary>
         public void Initialize(FrameworkElement parent)
         {
             keyHandler = new GameHelper.KeyHandler(parent);
             this.GotFocus += Game_GotFocus;
             this.LostFocus += Game_LostFocus;
-            InitializeGame();
         }
 
 
@@ -224,8 +222,7 @@ namespace Boomerang
                 t.Update();
             }
 
-            // Spawns at most one thief per frame: the return after the first row whose time
-            // matches substatus means any later row with the same time never spawns.
+            // Every row whose time matches substatus spawns its thief in this frame.
             foreach (var d in Data.TargetTable.data)
             {
                 if (d.time == this.substatus)
@@ -256,7 +253,6 @@ namespace Boomerang
                     }
                     InstancesThief.Add(thief);
                     AddCharacter(user);
-                    return;
                 }
             }
         }
@@ -288,6 +284,7 @@ namespace Boomerang
                         {
 
                             Play(SETYPE.Pityun);
+                            dieReason = DieReason.Hit;
                             this.ToBeGameOver();
                             return;
                         }
@@ -299,6 +296,7 @@ namespace Boomerang
                     if (GameHelper.Collisions.CollisionHelper.IsHit(heroine.colHit, t.colHit))
                     {
                         Play(SETYPE.Pityun);
+                        dieReason = DieReason.Hit;
                         this.ToBeGameOver();
                         return;
                     }
@@ -366,13 +364,16 @@ namespace Boomerang
                     var screen = this.Parent as PageSwitcher;
                     CompositionTarget.Rendering -= this.CompositionTarget_Rendering;
 
-                    // A score higher than the stored best replaces _highestScore in memory only;
-                    // nothing here calls WriteOutHighScore.
+                    // A score higher than the stored best replaces _highestScore and is saved for
+                    // the next start.
                     if (score > Helper.Data.HighScore._highestScore)
                     {
                         Helper.Data.HighScore._highestScore = score;
+                        Helper.Data.HighScore.WriteOutHighScore();
                         Screen.GameOver gameOverScreen = new Screen.GameOver();
+                        gameOverScreen.dieReason = dieReason;
                         gameOverScreen.Score = score;
+                        gameOverScreen.IsNewHighScore = true;
                         screen.Navigate(gameOverScreen);
                     }
                     else
@@ -381,7 +382,7 @@ namespace Boomerang
                         Screen.GameOver previewScreen = new Screen.GameOver();
                         previewScreen.dieReason = dieReason;
                         previewScreen.Score = score;
-                        previewScreen.IsNewHighScore = true;
+                        previewScreen.IsNewHighScore = false;
                         screen.Navigate(previewScreen);
                     }
                 }

@@ -6,7 +6,7 @@ using System.Windows.Media.Animation;
 using Boomerang.Model;
 using Boomerang.Sprite.Characters;
 using Boomerang.Sprite.Effects;
-using Boomerang.Sprite.Background;
+using Boomerang.Sprite.BackGround;
 using GameHelper;
 using Boomerang.Helper.Data;
 

@@ -3,10 +3,8 @@ using System.Windows.Controls;
 
 using System.Windows.Resources;
 using System.Windows.Media.Animation;
-using Boomerang.Effect;
-using Boomerang.Properties;
+using Boomerang.Model.Effect;
 using Boomerang.Mixi.Form;
-using Boomerang.Network.XML;
 
 namespace Boomerang.Screen
 {

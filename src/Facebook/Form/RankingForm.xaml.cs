@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Resources;
 using System.Windows.Media.Animation;
 using Boomerang.Game;
-using Boomerang.Properties;
 
 namespace Boomerang.Facebook.Form
 {

@@ -53,10 +53,8 @@ namespace Boomerang.Helper.Data
                             var value = reader.ReadLine();
                             if (value != null)
                             {
-                                // This is parsed as uint even though the field is ulong, so a
-                                // stored value above uint.MaxValue fails to parse and falls back
-                                // to 50.
-                                _highestScore = uint.Parse(value);
+                                // Parsed as the ulong that WriteOutHighScore wrote.
+                                _highestScore = ulong.Parse(value);
                             }
                             else
                             {

@@ -4,8 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Resources;
 using System.Windows.Media.Animation;
 using Boomerang.Game;
-using Boomerang.Properties;
-using Boomerang.Network.XML;
 
 namespace Boomerang.Mixi.Form
 {

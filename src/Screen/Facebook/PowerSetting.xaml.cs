@@ -6,8 +6,6 @@ using System.Windows.Resources;
 
 
 using Boomerang.Game;
-using Boomerang.Properties;
-using Boomerang.Network.XML;
 
 namespace  Boomerang.Screen.Facebook
 {

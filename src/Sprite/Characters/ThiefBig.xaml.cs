@@ -8,7 +8,7 @@ namespace Boomerang.Sprite.Characters
 {
     public partial class ThiefBig : UserControl
     {
-        private Boomerang.Model.Characters.Thief _model;
+        private Model.Characters.Thief _model;
 
         // Transoform
         private System.Windows.Media.TransformGroup tg = new System.Windows.Media.TransformGroup();
@@ -22,7 +22,7 @@ namespace Boomerang.Sprite.Characters
         /// <summary>
         /// Same drawing logic as Thief, but no images are chosen by kind.
         /// </summary>
-        public ThiefBig(Boomerang.Model.Characters.Thief model)
+        public ThiefBig(Model.Characters.Thief model)
         {
             InitializeComponent();
 

@@ -1,0 +1,6 @@
+namespace Boomerang.Model
+{
+    public class Foreground01 : ForeGround
+    {
+    }
+}
