@@ -29,7 +29,7 @@ namespace System.Windows.Controls
 
         internal override IEnumerable<FrameworkElement> VisualChildren
         {
-            get { return (content as FrameworkElement) == null ? Enumerable.Empty<FrameworkElement>() : new[] { (FrameworkElement)content }; }
+            get { return new[] { content }.OfType<FrameworkElement>(); }
         }
     }
 
