@@ -488,7 +488,8 @@ namespace Boomerang
 
         /// <summary>
         /// Every call creates its own MediaElement, so sounds can overlap. The player is taken off
-        /// LayoutRoot when playback ends. All plays of one type share the same resource stream.
+        /// LayoutRoot when playback ends or fails. Each play reads its own copy of the resource
+        /// stream for its type, since a stream read by one play is left at its end.
         /// </summary>
         public void Play(SETYPE type)
         {
@@ -520,9 +521,14 @@ namespace Boomerang
                     break;
             }
 
+            var copy = new MemoryStream();
+            stream.Position = 0;
+            stream.CopyTo(copy);
+            copy.Position = 0;
+
             var me = new MediaElement();
             me.Volume = 0.3;
-            me.SetSource(stream);
+            me.SetSource(copy);
             me.MediaEnded += me_MediaEnded;
             LayoutRoot.Children.Add(me);
             me.MediaFailed += me_MediaFailed;
@@ -532,7 +538,7 @@ namespace Boomerang
 
         void me_MediaFailed(object sender, ExceptionRoutedEventArgs e)
         {
-
+            LayoutRoot.Children.Remove(sender as MediaElement);
         }
 
         void me_MediaEnded(object sender, RoutedEventArgs e)

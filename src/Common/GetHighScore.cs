@@ -40,7 +40,7 @@ namespace Boomerang.Common
         /// </summary>
         public void Get(string userid)
         {
-            string suffix = "?id=" + userid;
+            string suffix = "?id=" + Uri.EscapeDataString(userid);
             Uri uri = new Uri(cginame + suffix, UriKind.RelativeOrAbsolute);
             client.DownloadStringAsync(uri);
         }
