@@ -128,14 +128,18 @@ namespace Boomerang.Tests
         }
 
         [Fact]
-        public void TimeRunsOut480FramesAfterTheLastRow()
+        public void TimeRunsOut480FramesAfterTheLastRowAndANewBestSaysSo()
         {
-            Play.WithTargets(new[] { Row(10, 60) }, () =>
+            Play.EmptyStore();
+            Play.WithTargets(new[] { TargetTable.data[0] }, () =>
             {
                 var play = new Play();
-                // Start lasts 61 frames; the game ends at Gaming frame 490 and GameOver shows 60 frames later.
-                Assert.DoesNotContain("GameOver", play.Run("click StartButton", "frames 612", "show"));
-                Assert.Contains("TextBlockReason \"Time over\"", play.Run("frames 1", "show"));
+                play.ThrowAtTheFirstThief();
+                // Start lasts 61 frames; the game ends at Gaming frame 480 and GameOver shows 60 frames later.
+                Assert.DoesNotContain("GameOver", play.Run("frames 489", "show"));
+                string over = play.Run("frames 1", "show");
+                Assert.Contains("TextBlockReason \"Time over\"", over);
+                Assert.Contains("TextBlockNewHighScore", over);
             });
         }
     }
